@@ -123,9 +123,7 @@ public class AdManager : MonoBehaviour {
          }
  
          Debug.Log(string.Format("Initialize Unity Ads using Game ID {0} with Test Mode {1}.", gameId, (enableTestMode) ? "enabled" : "disabled"));
-         // The second argument is literal false, so enableTestMode only affects the log line
-         // above.
-         Advertisement.Initialize(gameId, false);
+         Advertisement.Initialize(gameId, enableTestMode);
      }
      
      public void showUnity() {

@@ -153,6 +153,16 @@ public class Tests {
     }
 
     [Fact]
+    public void UnityAdsStartsInTestModeExactlyWhenTheFieldSaysSo() {
+        AdManager ads = Ads();
+        Assert.False(Advertisement.testMode);
+        Advertisement.isInitialized = false;
+        Engine.SetField(ads, "enableTestMode", true);
+        Assert.Contains("Test Mode enabled", Output(ads.setUnity));
+        Assert.True(Advertisement.testMode);
+    }
+
+    [Fact]
     public void PauseAndResumeAreForwardedToVungle() {
         Ads();
         Assert.Equal("Vungle: paused", Output(() => Engine.Pause(true)).Trim());
