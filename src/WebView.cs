@@ -51,9 +51,7 @@ public class WebView : MonoBehaviour {
 		}
 
 	public void closeWebView () {
-		// Removes only the component; the "WebViewObject" GameObject created in StartWebView
-		// remains.
-		Destroy(webViewObject);
+		Destroy(webViewObject.gameObject);
 		btnClose.gameObject.SetActive(false);
 		panel.SetActive(false);
 		privacyPolicy.gameObject.SetActive(true);
