@@ -19,9 +19,9 @@ public class EnemyManager : MonoBehaviour {
         // Caps the live count at 10. The counter starts at 5, so at most five spawns happen before
         // a kill frees a slot.
         if(enemyCnt < 10) {
-            int spawnPiontIndex = Random.Range(0,spawnPoints.Length);
+            int spawnPointIndex = Random.Range(0,spawnPoints.Length);
             int enemyIndex = Random.Range(0,enemies.Length);
-            Instantiate(enemies[enemyIndex], spawnPoints[spawnPiontIndex].position, spawnPoints[spawnPiontIndex].rotation);
+            Instantiate(enemies[enemyIndex], spawnPoints[spawnPointIndex].position, spawnPoints[spawnPointIndex].rotation);
             enemyCnt++;
         }
     }
