@@ -97,11 +97,7 @@ public class AdManager : MonoBehaviour {
 	 */
 	public void setUnity() {
          // Only the Android ID is ever chosen, so iosGameId is not read here.
-         string gameId = null;
- 
-         {
-             gameId = androidGameId;
-         }
+         string gameId = androidGameId;
  
          if (string.IsNullOrEmpty(gameId))
          {
