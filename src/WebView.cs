@@ -54,7 +54,7 @@ public class WebView : MonoBehaviour {
 		Destroy(webViewObject.gameObject);
 		btnClose.gameObject.SetActive(false);
 		panel.SetActive(false);
-		privacyPolicy.gameObject.SetActive(true);
+		privacyPolicy.SetActive(true);
 	}
 
 }

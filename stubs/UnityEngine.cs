@@ -54,8 +54,6 @@ namespace UnityEngine {
             Engine.scene.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
-
         public void SetActive(bool value) {
             activeSelf = value;
         }
